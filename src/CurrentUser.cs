@@ -1,0 +1,8 @@
+namespace UserLevel
+{
+    public static class CurrentUser
+    {
+        static public RuntimeAPI.Level User;
+
+    }
+}
