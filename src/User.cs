@@ -127,43 +127,43 @@ namespace UserLevel
         private RuntimeAPI.Level GetUserLevel(string passWord)
         {
             byte[] passwordCode;
-            bool isAdmin = false;
+            bool isMatch = false;
 
             passwordCode = CaculatePasswordCode(passWord);
 
-            isAdmin = true;
+            isMatch = true;
             byte[] adminPwdCode = new byte[4];
             adminPwdCode = ReadPasswordCode(RuntimeAPI.Level.Admin);
             for (int i = 0; i < 4; i++)
             {
                 if (passwordCode[i] != adminPwdCode[i])
                 {
-                    isAdmin = false;
+                    isMatch = false;
                 }
 
 
             }
-            if (isAdmin == true)
+            if (isMatch == true)
             {
                 return RuntimeAPI.Level.Admin;
 
             }
             else
             {
-                isAdmin = true;
+                isMatch = true;
                 byte[] powerUserPwdCode = new byte[4];
                 powerUserPwdCode = ReadPasswordCode(RuntimeAPI.Level.PowerUser);
                 for (int i = 0; i < 4; i++)
                 {
                     if (passwordCode[i] != powerUserPwdCode[i])
                     {
-                        isAdmin = false;
+                        isMatch = false;
                     }
 
 
                 }
 
-                if (isAdmin == true)
+                if (isMatch == true)
                 {
                     return RuntimeAPI.Level.PowerUser;
                 }
