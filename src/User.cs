@@ -132,8 +132,7 @@ namespace UserLevel
             passwordCode = CaculatePasswordCode(passWord);
 
             isMatch = true;
-            byte[] adminPwdCode = new byte[4];
-            adminPwdCode = ReadPasswordCode(RuntimeAPI.Level.Admin);
+            byte[] adminPwdCode = ReadPasswordCode(RuntimeAPI.Level.Admin);
             for (int i = 0; i < 4; i++)
             {
                 if (passwordCode[i] != adminPwdCode[i])
@@ -151,8 +150,7 @@ namespace UserLevel
             else
             {
                 isMatch = true;
-                byte[] powerUserPwdCode = new byte[4];
-                powerUserPwdCode = ReadPasswordCode(RuntimeAPI.Level.PowerUser);
+                byte[] powerUserPwdCode = ReadPasswordCode(RuntimeAPI.Level.PowerUser);
                 for (int i = 0; i < 4; i++)
                 {
                     if (passwordCode[i] != powerUserPwdCode[i])
