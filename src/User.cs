@@ -69,6 +69,7 @@ namespace UserLevel
                     CurrentUser.User = GetUserLevel(tempPwd);
                 }
             }
+            frmLogin.Dispose();
 
         }
 
